@@ -92,7 +92,7 @@ namespace CrystalReportsTool.Controls
                 {
                     this.Nodes.Clear();
 
-                    string folderPath = Classes.Settings.Instance.ReportsFolderPath;
+                    string folderPath = SDKTool.Classes.Settings.Instance.ReportsFolderPath;
 
                     if (string.IsNullOrEmpty(folderPath)
                         || !Directory.Exists(folderPath))

@@ -28,8 +28,6 @@ namespace CrystalReportsTool.Helpers
         /// </returns>
         public static string Decrypt(string encrypted)
         {
-            encrypted = Encoding.Default.GetString(Convert.FromBase64String(
-                    encrypted));
             MD5CryptoServiceProvider MD5Hasher =
                 new MD5CryptoServiceProvider();
             byte[] SecretKey = MD5Hasher.ComputeHash(Encoding.Default.GetBytes(
@@ -38,7 +36,7 @@ namespace CrystalReportsTool.Helpers
                 new TripleDESCryptoServiceProvider();
             TripleDES.Key = SecretKey;
             TripleDES.Mode = CipherMode.ECB;
-            byte[] encryptedBytes = Encoding.Default.GetBytes(encrypted);
+            byte[] encryptedBytes = Convert.FromBase64String(encrypted);
             return Encoding.Default.GetString(TripleDES.CreateDecryptor().
                 TransformFinalBlock(encryptedBytes, 0, encryptedBytes.Length));
         }
