@@ -149,7 +149,7 @@ namespace CrystalReportsTool.Controls
             {
                 //Initializes a new TreeNode instance
                 TreeNode node = new TreeNode();
-                node.Text = Path.GetFileNameWithoutExtension(item);
+                node.Text = isFolder ? Path.GetFileName(item) : Path.GetFileNameWithoutExtension(item);
                 node.Tag = item;
                 node.ImageIndex = isFolder ? folderImageIndex : reportingImageIndex;
                 node.SelectedImageIndex = isFolder ? folderImageIndex : reportingImageIndex;
@@ -160,7 +160,7 @@ namespace CrystalReportsTool.Controls
                     foreach (string dir in Directory.GetDirectories(item))
                     {
                         TreeNode child = new TreeNode();
-                        child.Text = Path.GetFileNameWithoutExtension(dir);
+                        child.Text = Path.GetFileName(dir);
                         child.Tag = dir;
                         child.ImageIndex = folderImageIndex;
                         child.SelectedImageIndex = folderImageIndex;
@@ -207,6 +207,10 @@ namespace CrystalReportsTool.Controls
 
                     this.CreateNodesFromItems(e.Node.Nodes, Directory.GetDirectories(dir), true);
                     this.CreateNodesFromItems(e.Node.Nodes, Directory.GetFiles(dir, "*.rpt"), false);
+                }
+                catch (UnauthorizedAccessException unEx)
+                {
+                    MessageBox.Show(unEx.Message);
                 }
                 finally
                 {
