@@ -17,13 +17,13 @@ namespace SDKTool.Forms
 		private Button importFormButton;
 		private Button printFormButton;
 		private Button openFormButton;
-		private TextBox textBox1;
-		private TextBox textBox2;
-		private TextBox textBox3;
+		private TextBox importDescriptionTextBox;
+		private TextBox printDescriptionTextBox;
+		private TextBox openDescriptionTextBox;
 		private Button settingsButton;
 		private Button closeButton;
 		private Button ordersButton;
-		private TextBox textBox4;
+		private TextBox ordersDescriptionTextBox;
 		private System.ComponentModel.IContainer components = null;
 
 		#endregion /CONTROLS
@@ -158,13 +158,13 @@ namespace SDKTool.Forms
 			importFormButton = new Button();
 			printFormButton = new Button();
 			openFormButton = new Button();
-			textBox1 = new TextBox();
-			textBox2 = new TextBox();
-			textBox3 = new TextBox();
+			importDescriptionTextBox = new TextBox();
+			printDescriptionTextBox = new TextBox();
+			openDescriptionTextBox = new TextBox();
 			settingsButton = new Button();
 			closeButton = new Button();
 			ordersButton = new Button();
-			textBox4 = new TextBox();
+			ordersDescriptionTextBox = new TextBox();
 			SuspendLayout();
 			// 
 			// importFormButton
@@ -200,41 +200,41 @@ namespace SDKTool.Forms
 			openFormButton.UseVisualStyleBackColor = true;
 			openFormButton.Click += new EventHandler(openFormButton_Click);
 			// 
-			// textBox1
+			// importDescriptionTextBox
 			// 
-			textBox1.BorderStyle = BorderStyle.None;
-			textBox1.Font = new System.Drawing.Font("Lucida Sans Unicode", 10F);
-			textBox1.Location = new System.Drawing.Point(352, 32);
-			textBox1.Multiline = true;
-			textBox1.Name = "textBox1";
-			textBox1.ReadOnly = true;
-			textBox1.Size = new System.Drawing.Size(400, 50);
-			textBox1.TabIndex = 3;
-			textBox1.Text = "- Créer des prospects\r\n- Importer les prospects dans OpenLine\r\n";
+			importDescriptionTextBox.BorderStyle = BorderStyle.None;
+			importDescriptionTextBox.Font = new System.Drawing.Font("Lucida Sans Unicode", 10F);
+			importDescriptionTextBox.Location = new System.Drawing.Point(352, 32);
+			importDescriptionTextBox.Multiline = true;
+			importDescriptionTextBox.Name = "importDescriptionTextBox";
+			importDescriptionTextBox.ReadOnly = true;
+			importDescriptionTextBox.Size = new System.Drawing.Size(400, 50);
+			importDescriptionTextBox.TabIndex = 3;
+			importDescriptionTextBox.Text = "- Créer des prospects\r\n- Importer les prospects dans OpenLine\r\n";
 			// 
-			// textBox2
+			// printDescriptionTextBox
 			// 
-			textBox2.BorderStyle = BorderStyle.None;
-			textBox2.Font = new System.Drawing.Font("Lucida Sans Unicode", 10F);
-			textBox2.Location = new System.Drawing.Point(352, 206);
-			textBox2.Multiline = true;
-			textBox2.Name = "textBox2";
-			textBox2.ReadOnly = true;
-			textBox2.Size = new System.Drawing.Size(400, 50);
-			textBox2.TabIndex = 4;
-			textBox2.Text = "- Lister les articles\r\n- Imprimer un article sélectionné";
+			printDescriptionTextBox.BorderStyle = BorderStyle.None;
+			printDescriptionTextBox.Font = new System.Drawing.Font("Lucida Sans Unicode", 10F);
+			printDescriptionTextBox.Location = new System.Drawing.Point(352, 206);
+			printDescriptionTextBox.Multiline = true;
+			printDescriptionTextBox.Name = "printDescriptionTextBox";
+			printDescriptionTextBox.ReadOnly = true;
+			printDescriptionTextBox.Size = new System.Drawing.Size(400, 50);
+			printDescriptionTextBox.TabIndex = 4;
+			printDescriptionTextBox.Text = "- Lister les articles\r\n- Imprimer un article sélectionné";
 			// 
-			// textBox3
+			// openDescriptionTextBox
 			// 
-			textBox3.BorderStyle = BorderStyle.None;
-			textBox3.Font = new System.Drawing.Font("Lucida Sans Unicode", 10F);
-			textBox3.Location = new System.Drawing.Point(352, 291);
-			textBox3.Multiline = true;
-			textBox3.Name = "textBox3";
-			textBox3.ReadOnly = true;
-			textBox3.Size = new System.Drawing.Size(400, 50);
-			textBox3.TabIndex = 5;
-			textBox3.Text = "- Afficher la liste des clients\r\n- Ouvrir la fiche du client sélectionné";
+			openDescriptionTextBox.BorderStyle = BorderStyle.None;
+			openDescriptionTextBox.Font = new System.Drawing.Font("Lucida Sans Unicode", 10F);
+			openDescriptionTextBox.Location = new System.Drawing.Point(352, 291);
+			openDescriptionTextBox.Multiline = true;
+			openDescriptionTextBox.Name = "openDescriptionTextBox";
+			openDescriptionTextBox.ReadOnly = true;
+			openDescriptionTextBox.Size = new System.Drawing.Size(400, 50);
+			openDescriptionTextBox.TabIndex = 5;
+			openDescriptionTextBox.Text = "- Afficher la liste des clients\r\n- Ouvrir la fiche du client sélectionné";
 			// 
 			// settingsButton
 			// 
@@ -269,17 +269,17 @@ namespace SDKTool.Forms
 			ordersButton.UseVisualStyleBackColor = true;
 			ordersButton.Click += new EventHandler(ordersButton_Click);
 			// 
-			// textBox4
+			// ordersDescriptionTextBox
 			// 
-			textBox4.BorderStyle = BorderStyle.None;
-			textBox4.Font = new System.Drawing.Font("Lucida Sans Unicode", 10F);
-			textBox4.Location = new System.Drawing.Point(352, 118);
-			textBox4.Multiline = true;
-			textBox4.Name = "textBox4";
-			textBox4.ReadOnly = true;
-			textBox4.Size = new System.Drawing.Size(400, 50);
-			textBox4.TabIndex = 9;
-			textBox4.Text = "- Générer des commandes\r\n- Importer les commandes dans OpenLine\r\n";
+			ordersDescriptionTextBox.BorderStyle = BorderStyle.None;
+			ordersDescriptionTextBox.Font = new System.Drawing.Font("Lucida Sans Unicode", 10F);
+			ordersDescriptionTextBox.Location = new System.Drawing.Point(352, 118);
+			ordersDescriptionTextBox.Multiline = true;
+			ordersDescriptionTextBox.Name = "ordersDescriptionTextBox";
+			ordersDescriptionTextBox.ReadOnly = true;
+			ordersDescriptionTextBox.Size = new System.Drawing.Size(400, 50);
+			ordersDescriptionTextBox.TabIndex = 9;
+			ordersDescriptionTextBox.Text = "- Générer des commandes\r\n- Importer les commandes dans OpenLine\r\n";
 			// 
 			// MainForm
 			// 
@@ -287,13 +287,13 @@ namespace SDKTool.Forms
 			AutoScaleMode = AutoScaleMode.Font;
 			ClientSize = new System.Drawing.Size(749, 444);
 			ControlBox = false;
-			Controls.Add(textBox4);
+			Controls.Add(ordersDescriptionTextBox);
 			Controls.Add(ordersButton);
 			Controls.Add(closeButton);
 			Controls.Add(settingsButton);
-			Controls.Add(textBox3);
-			Controls.Add(textBox2);
-			Controls.Add(textBox1);
+			Controls.Add(openDescriptionTextBox);
+			Controls.Add(printDescriptionTextBox);
+			Controls.Add(importDescriptionTextBox);
 			Controls.Add(openFormButton);
 			Controls.Add(printFormButton);
 			Controls.Add(importFormButton);
