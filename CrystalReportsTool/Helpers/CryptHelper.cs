@@ -50,16 +50,16 @@ namespace CrystalReportsTool.Helpers
         /// </returns>
         public static string Encrypt(string original)
         {
-            MD5CryptoServiceProvider MD5HASH =
+            MD5CryptoServiceProvider MD5Hasher =
                 new MD5CryptoServiceProvider();
-            byte[] secretKey = MD5HASH.ComputeHash(Encoding.Default.GetBytes(
+            byte[] SecretKey = MD5Hasher.ComputeHash(Encoding.Default.GetBytes(
                     CryptKey));
-            TripleDESCryptoServiceProvider TDESCSP =
+            TripleDESCryptoServiceProvider TripleDES =
                 new TripleDESCryptoServiceProvider();
-            TDESCSP.Key = secretKey;
-            TDESCSP.Mode = CipherMode.ECB;
+            TripleDES.Key = SecretKey;
+            TripleDES.Mode = CipherMode.ECB;
             byte[] clearText = Encoding.Default.GetBytes(original);
-            return Convert.ToBase64String(TDESCSP.CreateEncryptor().
+            return Convert.ToBase64String(TripleDES.CreateEncryptor().
                 TransformFinalBlock(clearText, 0, clearText.Length));
         }
 
